@@ -7,16 +7,16 @@ namespace NativeControlsInterop
     /// </summary>
     public class Win32Window:System.Windows.Forms.IWin32Window
     {
-        private IntPtr h;
-        public Win32Window(IntPtr t)
+        private IntPtr handle;
+        public Win32Window(IntPtr handle)
         {
-            h = t;
+            this.handle = handle;
         }
         #region IWin32Window Members
 
         public IntPtr Handle
         {
-            get { return h ; }
+            get { return handle ; }
         }
 
         #endregion
