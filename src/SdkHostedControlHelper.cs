@@ -48,8 +48,7 @@ namespace NativeControlsInterop
         private void ShowOnNewThread()
         {
             this.windowCreationSyncEvent = new System.Threading.ManualResetEvent(false);
-            System.Threading.ThreadStart myThreadDelegate = new System.Threading.ThreadStart(this.Run);
-            System.Threading.Thread myThread = new System.Threading.Thread(myThreadDelegate);
+            System.Threading.Thread myThread = new System.Threading.Thread(new System.Threading.ThreadStart(this.Run));
             // Windows Forms needs a single-threaded apartment for its message loop.
             myThread.SetApartmentState(System.Threading.ApartmentState.STA);
             // A background thread does not keep the process alive once the host exits.
